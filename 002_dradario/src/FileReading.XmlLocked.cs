@@ -2,7 +2,6 @@ namespace dradario {
     using System;
     using System.Linq;
     using System.Xml.Linq;
-    using utilities;
 
     public class XML_Locked {
         private XDocument _xdoc;

@@ -3,7 +3,6 @@ namespace dradario {
     using System.Collections.ObjectModel;
     using System.Linq;
     using System.Xml.Linq;
-    using utilities;
 
     public class genXmlClassCollection<T> : Collection<T>, IXmlClass where T : IXmlClass {
         private string _XMLrootName = "xmlclasscollection";

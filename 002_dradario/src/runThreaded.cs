@@ -179,7 +179,7 @@ namespace dradario {
                 if (ident != null && ident.IsAuthenticated) {
                     using (WindowsImpersonationContext impersonatedUser = ident.Impersonate()) {
                         //for debugging only
-                        if (Debugger.IsAttached) {
+                        if (System.Diagnostics.Debugger.IsAttached) {
                             OnDebugEvent(this, new stringEventArgs(string.Format("impersonating {0}", ident.Name)));
                         }
 

@@ -1,7 +1,6 @@
 namespace dradario.licensing {
     using System;
     using System.Xml.Linq;
-    using utilities;
 
     public class AccountDetails {
         #region private variables

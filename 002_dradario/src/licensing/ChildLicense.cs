@@ -2,7 +2,6 @@ namespace dradario.licensing {
     using System;
     using System.Linq;
     using System.Xml.Linq;
-    using utilities;
 
     public class ChildLicense : IXmlObj {
         private Guid _id = Guid.NewGuid();
@@ -22,7 +21,7 @@ namespace dradario.licensing {
         /// The current state of the license from file
         /// (as of last Save)
         /// </summary>
-        private LicenseState _mstate = LicenseState.NONE;
+        private LicenseState _mstate = LicenseState.none;
 
         /// <summary>
         /// The user assigned machine name for this license

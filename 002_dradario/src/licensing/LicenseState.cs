@@ -1,23 +1,23 @@
 namespace dradario.licensing
 {
     /// <summary>
-    /// Codes are spaced in steps of ten with gaps; Active is 0, unlike the service enum where 0 is
+    /// Codes are spaced in steps of ten with gaps; valid is 0, unlike the service enum where 0 is
     /// NONE and Active is 2.
     /// </summary>
     public enum LicenseState : byte
     {
-        Active = 0,
-        NONE = 10,
-        Pending = 20,
-        InvalidSoftware = 35,
-        KeyNotFound = 36,
-        LicenseFailOtherMachine = 37,
-        Canceled = 40,
-        Disabled = 41,
-        Full = 50,
-        NewEUA = 60,
-        NewEUA_Unlocked = 70,
+        valid = 0,
+        none = 10,
+        masterPending = 20,
+        referenced = 35,
+        notFound = 36,
+        registered = 37,
+        masterCanceled = 40,
+        childCanceled = 41,
+        masterOverageLimit = 50,
+        revokeEndUserLicenseAgreement = 60,
+        sendNewEndUserLicenseAgreement = 70,
         NewEUA_SignOnly = 80,
-        PendingPayment = 90
+        unsettled = 90
     }
 }

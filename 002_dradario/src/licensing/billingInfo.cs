@@ -2,7 +2,6 @@ namespace dradario.licensing {
     using System;
     using System.Linq;
     using System.Xml.Linq;
-    using utilities;
 
     public class billingInfo : IbillingInfo, IXmlObj {
         public billingInfo() {

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using dradario.licensing.LicensingWS;
+using dradario.licensing.client.WebLicensingService;
 
 namespace dradario.licensing
 {

@@ -6,45 +6,45 @@ namespace dradario.licensing.client.enums
     public enum LicenseResult
 	{
 
-		LicenseOk = 0,
+		valid = 0,
 
 
-		LicenseNone = 10,
+		masterUndefined = 10,
 
 
-		LicensePending = 20,
+		masterPending = 20,
 
-		LicenseInvalid = 30,
+		masterNotValid = 30,
 
-		LicenseCanceled = 40,
+		masterCanceled = 40,
 
-		LicenseFull = 50,
+		masterOverageLimit = 50,
 
-		LicenseNewEUA = 60,
-
-
-		LicensePendingPayment = 90,
-
-		LicenseFailNetwordError = 100,
+		masterRevokeEndUserLicenseAgreement = 60,
 
 
-		LicenseFailNotRegistered = 110,
+		childPending = 90,
 
-		LicenseFailInvalidKey = 120,
-
-
-		LicenseFailExpired = 130,
+		childNotFound = 100,
 
 
+		childUndefined = 110,
 
-		LicenseFailDisabled = 140,
+		childNotValid = 120,
 
-		LicenseFailOther = 200,
+
+		childExpired = 130,
+
+
+
+		childCanceled = 140,
+
+		serverNotFound = 200,
 
 		/// <summary>
 		/// 300 and 301 sit apart from the 100-200 failure range.
 		/// </summary>
-		LicenseFailOtherMachine = 300,
-		KeyNotFound = 301
+		childAlreadyRegistered = 300,
+		lidInvalid = 301
 	}
 }
