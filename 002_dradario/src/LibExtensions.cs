@@ -294,7 +294,7 @@ namespace dradario
 
         public static T genTryParse<T>(this string val)
         {
-            var tc = Type.GetTypeCode(typeof(T));
+            var tc = Type.GetTypeCode(Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
             object res = null;
 
             switch (tc)
