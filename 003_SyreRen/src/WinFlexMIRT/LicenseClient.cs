@@ -116,7 +116,7 @@ namespace WinFlexMIRT
 
         public MasterLicenseGroup CreateMasterLicense(int accountID)
         {
-            return _reg.CreateMasterLic(_accID);
+            return _reg.CreateMasterLic(accountID);
         }
 
         public IMOTD getMOTD()
