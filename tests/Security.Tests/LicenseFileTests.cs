@@ -7,14 +7,14 @@ using Xunit;
 
 namespace Security.Tests
 {
-    [Collection("licence file")]
+    [Collection("licensing")]
     public class LicenseFileTests : IDisposable
     {
         const int Product = 204;
 
         public void Dispose()
         {
-            new LicenseClient(false, Product).deleteFile(Product);
+            StandIn.DeleteLicenses();
         }
 
         [Fact]
