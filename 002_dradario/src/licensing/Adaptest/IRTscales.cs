@@ -141,14 +141,14 @@ namespace dradario.licensing.Adaptest
 
         #region "IXmlObj"
         /// <summary>
-        /// Reads values from attributes named Scale_ID, Scale_Name, Scale_Description and
-        /// Scale_Settings through the getAttrValue extension.
+        /// Reads values from attributes named Scale_ID, Scale_Name and Scale_Description through the
+        /// getAttrValue extension, and the settings from the Scale_Settings child element.
         /// </summary>
         public virtual void init(XElement xml) {
             ScaleID = xml.getAttrValue<Guid>("Scale_ID");
             ScaleName = xml.getAttrValue<string>("Scale_Name");
             ScaleDescription = xml.getAttrValue<string>("Scale_Description");
-            ScaleSettings = xml.getAttrValue<XElement>("Scale_Settings");
+            ScaleSettings = xml.Element("Scale_Settings");
 
         }
 
