@@ -61,8 +61,8 @@ namespace dradario {
 
         public string Val(Func<XElement, bool> selector) {
             lock (XML_Locked.padlock) {
-                if (_xdoc.Elements().Where(selector).Any()) {
-                    return _xdoc.Elements().Where(selector).First().Value;
+                if (_xdoc.Root.Elements().Where(selector).Any()) {
+                    return _xdoc.Root.Elements().Where(selector).First().Value;
                 } else {
                     return "";
                 }
