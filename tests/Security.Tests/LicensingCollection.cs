@@ -36,7 +36,7 @@ namespace Security.Tests
             return string.Format("http://127.0.0.1:{0}/", FreePort());
         }
 
-        static int FreePort()
+        public static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

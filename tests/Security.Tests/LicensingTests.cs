@@ -104,6 +104,15 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void StoredLicenseThatTheServerDoesNotConfirmIsDeleted()
+        {
+            Store(AutoRegProduct, Environment.MachineName, LicenseState.masterCanceled);
+            var net = new LicenseClientNet();
+            Assert.Equal(10, net.CheckRegistration(AutoRegProduct, AutoRegVersion));
+            Assert.Null(new LicenseClient(false, AutoRegProduct).getLicensePath(AutoRegProduct, false));
+        }
+
+        [Fact]
         public void StoredLicenseIsJudgedLocallyWhenTheServerIsOutOfReach()
         {
             Registrar.serverAddress = StandIn.Unreachable();

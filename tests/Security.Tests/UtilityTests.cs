@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -69,7 +68,7 @@ namespace Security.Tests
         [Fact]
         public void AsyncWebRequestReadsABodyAndReportsAMissingPage()
         {
-            var port = FreePort();
+            var port = StandIn.FreePort();
             var body = string.Concat(Enumerable.Repeat("0123456789", 300));
             var listener = new HttpListener();
             listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
@@ -111,15 +110,6 @@ namespace Security.Tests
             request.BeginGetResponse();
             Assert.True(done.WaitOne(TimeSpan.FromSeconds(20)));
             return Tuple.Create(request, error);
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         [Fact]
