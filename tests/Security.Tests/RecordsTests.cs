@@ -48,6 +48,8 @@ namespace Security.Tests
             Assert.Equal(new DateTime(2031, 5, 6), copy.MasterValidUntil);
             Assert.True(copy.Registered);
             Assert.False(copy.Dirty);
+            copy.MachineName = "LAB-2";
+            Assert.True(copy.Dirty);
         }
 
         [Fact]

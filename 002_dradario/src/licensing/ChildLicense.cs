@@ -176,15 +176,15 @@ namespace dradario.licensing {
             Dirty = false;
         }
 
-        public ChildLicense(Guid MasterID, XElement xml) {
+        public ChildLicense(Guid MasterID, XElement xml) : this() {
             init(xml, MasterID);
         }
 
-        public ChildLicense(XElement xml) {
+        public ChildLicense(XElement xml) : this() {
             init(xml);
         }
 
-        public ChildLicense(ChildLicense c) {
+        public ChildLicense(ChildLicense c) : this() {
             init(c);
         }
 
