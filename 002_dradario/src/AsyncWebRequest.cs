@@ -61,6 +61,7 @@ namespace dradario
                 if (_response.StatusCode == HttpStatusCode.OK)
                 {
                     _streamResponse = _response.GetResponseStream();
+                    _BufferRead = new byte[Buffer_Size];
                     _streamResponse.BeginRead(_BufferRead, 0, Buffer_Size, _ReadCallback, this);
                 }
                 else

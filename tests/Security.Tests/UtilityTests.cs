@@ -75,7 +75,7 @@ namespace Security.Tests
             listener.Start();
             ThreadPool.QueueUserWorkItem(_ =>
             {
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < 3; i++)
                 {
                     var context = listener.GetContext();
                     var bytes = Encoding.UTF8.GetBytes(body);
@@ -89,6 +89,8 @@ namespace Security.Tests
                 var found = Fetch(string.Format("http://127.0.0.1:{0}/data", port));
                 Assert.Null(found.Item2);
                 Assert.Equal(body, Encoding.UTF8.GetString(found.Item1.requestData));
+                var small = Fetch(string.Format("http://127.0.0.1:{0}/data", port), 100);
+                Assert.Equal(body, Encoding.UTF8.GetString(small.Item1.requestData));
 
                 var missing = Fetch(string.Format("http://127.0.0.1:{0}/missing", port));
                 Assert.IsType<WebException>(missing.Item2);
@@ -100,9 +102,9 @@ namespace Security.Tests
             }
         }
 
-        static Tuple<AsyncWebRequest, Exception> Fetch(string url)
+        static Tuple<AsyncWebRequest, Exception> Fetch(string url, int bufferSize = AsyncWebRequest.DEFAULT_BUFFER_SIZE)
         {
-            var request = new AsyncWebRequest((HttpWebRequest)WebRequest.Create(url));
+            var request = new AsyncWebRequest((HttpWebRequest)WebRequest.Create(url)) { Buffer_Size = bufferSize };
             var done = new ManualResetEvent(false);
             Exception error = null;
             request.AsyncReadException += (s, e) => error = e.eventDetails;
