@@ -7,7 +7,7 @@ namespace dradario
 
         public genDradarioException() { }
         public genDradarioException(string message) : base(message) { }
-        public genDradarioException(string message, byte level) : base(message, level) { }
-        public genDradarioException(string message, byte level, T obj) : base(message, level) { Details = obj; }
+        public genDradarioException(string message, byte level) : base(level, message) { }
+        public genDradarioException(string message, byte level, T obj) : base(level, message) { Details = obj; }
     }
 }

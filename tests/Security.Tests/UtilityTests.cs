@@ -268,6 +268,9 @@ namespace Security.Tests
             Assert.Equal("dradario", dradario.Debugger.AssemblyName);
 
             Assert.Equal("code 7", new DradarioException("code {0}", 7).Message);
+            var detailed = new genDradarioException<int>("failed at {0}", 3, 9);
+            Assert.Equal(3, detailed.Level);
+            Assert.Equal("failed at {0}", detailed.Message);
         }
     }
 }
