@@ -77,21 +77,28 @@ namespace dradario
 
         protected void HandleReadResult(IAsyncResult result)
         {
-            int read = _streamResponse.EndRead(result);
-            if (read > 0)
+            try
             {
-                byte[] smallBuffer = new byte[read];
-                if (read < Buffer_Size)
+                int read = _streamResponse.EndRead(result);
+                if (read > 0)
                 {
-                    Array.Copy(_BufferRead, smallBuffer, read);
-                    _BufferRead = smallBuffer;
+                    byte[] smallBuffer = new byte[read];
+                    if (read < Buffer_Size)
+                    {
+                        Array.Copy(_BufferRead, smallBuffer, read);
+                        _BufferRead = smallBuffer;
+                    }
+                    ReadData();
                 }
-                ReadData();
+                else
+                {
+                    Close();
+                    OnFinishedAsyncRead();
+                }
             }
-            else
+            catch (Exception ex)
             {
-                Close();
-                OnFinishedAsyncRead();
+                HandleException(ex);
             }
         }
 

@@ -214,8 +214,13 @@ namespace dradario {
         /// </summary>
         /// <param name="state">A EventWaitHandle object to use</param>
         public void runThreadedAction(object state) {
-            //executed in own thread
-            this.ThreadedAction.Run();
+            try {
+                //executed in own thread
+                this.ThreadedAction.Run();
+            } catch (Exception ex) {
+                //pass the exceptions through to listeners
+                this.OnExceptionEvent(this.ThreadedAction, ex);
+            }
 
             //set the fire-and-forget message sync handle
             ((EventWaitHandle)state).Set();

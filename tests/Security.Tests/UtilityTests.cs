@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -42,6 +43,11 @@ namespace Security.Tests
             }
         }
 
+        class FailingAction : ReportingAction
+        {
+            public override void Run() { throw new InvalidOperationException("failed"); }
+        }
+
         [Fact]
         public void RunThreadedSignalsWhenTheActionIsDone()
         {
@@ -63,6 +69,12 @@ namespace Security.Tests
             SpinWait.SpinUntil(() => reported != null && messages.Count >= 2, TimeSpan.FromSeconds(10));
             Assert.Equal("reported", reported.Message);
             lock (messages) Assert.Contains("working", messages);
+
+            var failed = new ManualResetEvent(false);
+            var failing = new runThreaded(new FailingAction());
+            failing.ExceptionEvent += (s, e) => { if (e.eventDetails.Message == "failed") failed.Set(); };
+            failing.Run();
+            Assert.True(failed.WaitOne(TimeSpan.FromSeconds(10)));
         }
 
         [Fact]
@@ -99,6 +111,28 @@ namespace Security.Tests
             finally
             {
                 listener.Close();
+            }
+
+            var dropping = new TcpListener(IPAddress.Loopback, 0);
+            dropping.Start();
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                using (var client = dropping.AcceptTcpClient())
+                {
+                    var head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\nA\r\n0123456789\r\n");
+                    client.GetStream().Write(head, 0, head.Length);
+                    Thread.Sleep(500);
+                    client.LingerState = new LingerOption(true, 0);
+                }
+            });
+            try
+            {
+                var dropped = Fetch(string.Format("http://127.0.0.1:{0}/data", ((IPEndPoint)dropping.LocalEndpoint).Port));
+                Assert.NotNull(dropped.Item2);
+            }
+            finally
+            {
+                dropping.Stop();
             }
         }
 
