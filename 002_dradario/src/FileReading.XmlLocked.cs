@@ -8,6 +8,7 @@ namespace dradario {
 
         public XML_Locked() {
             _xdoc = new XDocument(new XElement("settings"));
+            rootName = _xdoc.Root.Name.LocalName;
         }
 
         public XML_Locked(XML_Locked xml) {

@@ -144,7 +144,7 @@ namespace dradario
             {
                 var el = xmlObj.ToXml();
                 // The zero-based index follows enumeration order.
-                el.Add(new XAttribute("indx", i++));
+                if (ordered) el.Add(new XAttribute("indx", i++));
                 root.Add(el);
             }
             return root;
@@ -194,7 +194,7 @@ namespace dradario
 
         public static T[] Append<T>(this T[] arr, T obj)
         {
-            var newarr = new T[0];
+            var newarr = new T[] { obj };
             if (arr != null)
             {
                 newarr = new T[arr.Length + 1];
@@ -313,7 +313,7 @@ namespace dradario
                     if (Byte.TryParse(val, out bt)) res = bt;
                     break;
                 case TypeCode.Char:
-                    res = val[0];
+                    if (val.Length > 0) res = val[0];
                     break;
                 case TypeCode.DateTime:
                     DateTime dt = new DateTime();
@@ -390,7 +390,7 @@ namespace dradario
                     if (TimeSpan.TryParse(val, out ts)) res = ts;
                 }
             }
-            return (T)res;
+            return res == null ? default(T) : (T)res;
         }
 
         #endregion

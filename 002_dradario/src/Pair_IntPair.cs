@@ -35,9 +35,9 @@ namespace dradario
             if (obj is pair<T1, T2>)
             {
                 pair<T1, T2> tmp = (pair<T1, T2>)obj;
-                if (t1.Equals(tmp.t1))
+                if (Equals(t1, tmp.t1))
                 {
-                    if (t2.Equals(tmp.t2))
+                    if (Equals(t2, tmp.t2))
                     {
                         retVal = true;
                     }
@@ -47,7 +47,7 @@ namespace dradario
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Tuple.Create(t1, t2).GetHashCode();
         }
     }
 
@@ -57,15 +57,7 @@ namespace dradario
         public IntPair(int a, int b) : base(a, b) { }
         public override int GetHashCode()
         {
-            double retVal = 0.5*(t1 + t2)*(t1 + t2 + 1) + t2;
-            if (retVal < Int32.MaxValue)
-            {
-                return (int)retVal;
-            }
-            else
-            {
-                throw new OverflowException(string.Format("The resulting hash {0} of integers {1} and {2} is too large.",retVal,t1,t2));
-            }
+            unchecked { return (t1 + t2) * (t1 + t2 + 1) / 2 + t2; }
         }
         public override bool Equals(object obj)
         {

@@ -229,7 +229,7 @@ namespace Security.Tests
             Assert.False("yes".genTryParse<bool>());
             Assert.Equal(Colour.Green, "2".genTryParse<Colour>());
             Assert.Equal(Colour.Red, "Red".genTryParse<Colour>());
-            Assert.Throws<NullReferenceException>(() => "red".genTryParse<Colour>());
+            Assert.Equal(default(Colour), "red".genTryParse<Colour>());
             Assert.Equal(new Guid("6f1c2a9e-4b3d-4e8a-9c71-2d5e8b0a7f14"), "6f1c2a9e-4b3d-4e8a-9c71-2d5e8b0a7f14".genTryParse<Guid>());
             Assert.Throws<FormatException>(() => "zz".genTryParse<Guid>());
             Assert.Equal(TimeSpan.FromMinutes(90), "01:30:00".genTryParse<TimeSpan>());
@@ -267,7 +267,7 @@ namespace Security.Tests
             Assert.Equal("BA7816BF8F01CFEA414140DE5DAE2223B00361A396177A9CB410FF61F20015AD", "abc".SHA256().ToHexString());
 
             Assert.Equal(new[] { 1, 2, 3 }, new[] { 1, 2 }.Append(3));
-            Assert.Empty(((int[])null).Append(3));
+            Assert.Equal(new[] { 3 }, ((int[])null).Append(3));
             Assert.Equal(new[] { 1, 3 }, new[] { 1, 2, 3 }.Remove(1));
             Assert.Equal(new[] { 1, 2 }, new[] { 1, 2 }.Remove(5));
             Assert.Equal("1,2,3", new[] { 1, 2, 3 }.ToDelimString(","));
@@ -296,7 +296,8 @@ namespace Security.Tests
             Assert.NotEqual(new IntPair(1, 2), new IntPair(2, 1));
             Assert.Equal(8, new IntPair(1, 2).GetHashCode());
             Assert.NotEqual(new IntPair(1, 2).GetHashCode(), new IntPair(2, 1).GetHashCode());
-            Assert.Throws<OverflowException>(() => new IntPair(50000, 50000).GetHashCode());
+            Assert.Contains(new IntPair(50000, 50000), new HashSet<IntPair> { new IntPair(50000, 50000) });
+            Assert.Contains(new pair<string, int>("a", 1), new HashSet<pair<string, int>> { new pair<string, int>("a", 1) });
 
             Assert.Equal(new Guid("6f1c2a9e-4b3d-4e8a-9c71-2d5e8b0a7f14"), dradario.Debugger.ApplicationID);
             Assert.Equal("dradario", dradario.Debugger.AssemblyName);
