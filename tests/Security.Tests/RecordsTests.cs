@@ -170,6 +170,12 @@ namespace Security.Tests
             Assert.Equal(new byte[] { 1, 0xAB }, copy.password);
             Assert.Equal("Univ", copy.institution);
             Assert.Null(copy.department);
+
+            var details = new AccountDetails { accountID = 42, email = "ada@example.org" };
+            var detailsCopy = new AccountDetails();
+            detailsCopy.init(details.ToXml());
+            Assert.Equal("ada@example.org", detailsCopy.email);
+            Assert.Equal("", detailsCopy.companyname);
         }
 
         [Fact]

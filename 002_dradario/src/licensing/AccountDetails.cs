@@ -226,12 +226,12 @@ namespace dradario.licensing {
             ret.Add(new XAttribute("account_details_ID", DetailID));
             ret.Add(new XAttribute("account_ID", accountID));
             ret.Add(new XAttribute("UserAgreements_ID", UserAgreementsID));
-            ret.Add(new XAttribute("account_details_companyname", companyname));
-            ret.Add(new XAttribute("account_details_name", name));
+            ret.Add(new XAttribute("account_details_companyname", string.IsNullOrEmpty(companyname) ? "" : companyname));
+            ret.Add(new XAttribute("account_details_name", string.IsNullOrEmpty(name) ? "" : name));
             ret.Add(new XAttribute("account_details_dept", string.IsNullOrEmpty(dept) ? "" : dept));
             ret.Add(new XAttribute("account_details_position", string.IsNullOrEmpty(position) ? "" : position));
-            ret.Add(new XAttribute("account_details_email", email));
-            ret.Add(new XAttribute("account_details_phone", phone));
+            ret.Add(new XAttribute("account_details_email", string.IsNullOrEmpty(email) ? "" : email));
+            ret.Add(new XAttribute("account_details_phone", string.IsNullOrEmpty(phone) ? "" : phone));
             ret.Add(new XAttribute("account_details_type", this.DetailType));
 
             return ret;
