@@ -54,7 +54,7 @@ namespace dradario
         /// Returns the underlying enumerator.
         /// </summary>
         /// <returns></returns>
-        IEnumerator<ISelObj> IEnumerable<ISelObj>.GetEnumerator() { return (IEnumerator<ISelObj>)(object)GetEnumerator(); }
+        IEnumerator<ISelObj> IEnumerable<ISelObj>.GetEnumerator() { return (IEnumerator<ISelObj>)GetEnumerator(); }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
         #endregion

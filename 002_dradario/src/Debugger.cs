@@ -22,8 +22,7 @@ namespace dradario
 
         public static Task ThrowAsyncError(string msg)
         {
-            Task tsk = null;
-            return tsk;
+            return null;
         }
     }
 }

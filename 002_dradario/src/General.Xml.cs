@@ -22,8 +22,6 @@ namespace dradario {
         #region IXmlClass Members
 
         public void init(XElement xml) {
-            var genericClassName = this.TypeName;
-
             foreach (var xele in xml.Elements()) {
                 T current;
 

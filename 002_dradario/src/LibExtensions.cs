@@ -236,7 +236,6 @@ namespace dradario
                     strBldr.AppendFormat(format, delim, Arr[I]);
                 }
                 strResult = strBldr.ToString();
-                strBldr.Remove(0, strBldr.Length); strBldr = null;
             }
 
             return strResult;
@@ -271,7 +270,7 @@ namespace dradario
         {
             // BitConverter produces "0A-FF". Stripping the dashes gives uppercase "0AFF", which
             // HexStringToBytes reads back.
-            return BitConverter.ToString(b).Replace("-", ""); ;
+            return BitConverter.ToString(b).Replace("-", "");
         }
 
 
